@@ -1,0 +1,9 @@
+public enum NotificationButtonType
+{
+    Positive,
+    Negetive,
+    Home,
+    Sound,
+    Music,
+    Vibration
+}
