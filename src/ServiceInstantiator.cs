@@ -18,6 +18,7 @@ public class ServiceInstantiator : MonoBehaviour
             // nothing.
             var go = Instantiate(servicePrefab);
             go.name = "[SERVICE]";
+            DontDestroyOnLoad(go);
         }
     }
 }
