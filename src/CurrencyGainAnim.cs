@@ -77,10 +77,9 @@ public class CurrencyGainAnim : MonoBehaviour
     }
     IEnumerator Move(int currencyToAdd)
     {
-        RectTransform t;
         for (int i = 0; i < starTransformsLength; i++)
         {
-            t = starTransforms[i];
+            RectTransform t = starTransforms[i];
             sequences[i] = DOTween.Sequence();
             // X takes twice as long as Y, so stars rise quickly then drift sideways, giving a
             // curved path; e.g. animDuration 0.5 gives Y 0.5 s, X 1 s, fade 0.875 s.
@@ -90,8 +89,7 @@ public class CurrencyGainAnim : MonoBehaviour
             sequences[i].Join(t.DOScale(0.25f, animDuration * 2));
             sequences[i].OnComplete(() =>
             {
-                // The loop variable t is declared outside the loop but the callback hides
-                // whichever star t points to when it fires.
+                // t is declared inside the loop, so each callback hides its own star.
                 t.gameObject.SetActive(false);
             });
             yield return new WaitForSeconds(callInterval);

@@ -25,12 +25,14 @@ public class FortuneWheelResultPopup : MonoBehaviour
     }
 
     /// <summary>
-    /// Both prize holders start hidden on every enable.
+    /// Both prize holders start hidden on every enable; Notification then shows the one for the
+    /// prize.
     /// </summary>
     void OnEnable()
     {
         currencyPrizeHolder.SetActive(false);
         characterPrizeHolder.SetActive(false);
+        PlayEffect();
     }
 
     /// <summary>

@@ -64,6 +64,7 @@ public class GiftPopup : MonoBehaviour
     }
     public void SetArtWorks()
     {
+        SetAppropriateArtWork(GlobalData.currentGiftDay);
     }
     /// <summary>
     /// n is the 1-based current day; boxes before it are marked done and box n-1 is today. n must

@@ -176,6 +176,7 @@ public class Notification : MonoBehaviour {
 				currentNotificationType = NotificationType.FortuneWheelCurrency;
 				Instance.fortuneWheelResultPopup.SetText (title, description);
 				Instance.fortuneWheelResultPopup.gameObject.SetActive (true);
+				Instance.fortuneWheelResultPopup.currencyPrizeHolder.SetActive (true);
 				ShowPopup ();
 				break;
 
@@ -183,6 +184,7 @@ public class Notification : MonoBehaviour {
 				currentNotificationType = NotificationType.FortuneWheelCharacter;
 				Instance.fortuneWheelResultPopup.SetText (title, description);
 				Instance.fortuneWheelResultPopup.gameObject.SetActive (true);
+				Instance.fortuneWheelResultPopup.characterPrizeHolder.SetActive (true);
 				ShowPopup ();
 				break;
 
