@@ -134,9 +134,6 @@ public class Localize : MonoBehaviour
         currentLanguageKeyPair.Clear ();
 
         currentLanguage = languageKey;
-        // Saved before loading, so a language whose file fails to load is still kept for the next
-        // start.
-        PlayerPrefs.SetString(KEY_CURRENT_LANGUAGE, currentLanguage);
 
         //Load current language file from filepath and pass into current key-value pair
         string[] lines = new string[GetAllText().Split(new[] { "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries).Length];
@@ -164,6 +161,10 @@ public class Localize : MonoBehaviour
             }
         }
 
+        // Saved only once its file has loaded, so a language that fails to load is not kept for the
+        // next start.
+        PlayerPrefs.SetString(KEY_CURRENT_LANGUAGE, currentLanguage);
+
         // Raised only after the table is filled, so listeners read the new texts.
         GameEvents.OnLanguageChanged();
     }
@@ -171,9 +172,9 @@ public class Localize : MonoBehaviour
     //Be used to access the variableName itself and use it as key
     public static string GetTextWithVariableKey(string key)
     {
-		// The lambda captures the parameter, so the member name found is always "key", never the
-		// caller's value; a missing entry throws KeyNotFoundException.
-		var variableKey = GetMemberName(() => key);
+		// key is the text of a Messages field, such as Messages.exit; a text that no field holds,
+		// or a name the language file lacks, throws.
+		var variableKey = GetVariablesName(key);
 
 		return currentLanguageKeyPair[variableKey];
     }
@@ -198,10 +199,14 @@ public class Localize : MonoBehaviour
     //Be used to retrieve target variable name
     public static string GetVariablesName(string variable)
     {
-		// Returns the captured parameter's name, so this gives "variable" whatever is passed in.
-		var variableKey = GetMemberName(() => variable);
+		// The name of the Messages field whose text is the value passed: Messages.exit gives "exit".
+		foreach (FieldInfo field in typeof(Messages).GetFields())
+		{
+			if ((string)field.GetValue(null) == variable)
+				return field.Name;
+		}
 
-        return variableKey;
+        return null;
     }
 
     //Be used to get name of target variable/field/property
