@@ -279,10 +279,9 @@ public class ScrollRectSnap : MonoBehaviour, IBeginDragHandler, IEndDragHandler
                 isFocus = true;
                 return;
             }
+            // A click that hit no UI element takes the focus away; without a click it stays.
+            isFocus = false;
         }
-        // Reached on every frame without a click, so when not always in focus the carousel stays
-        // focused only during the click frame.
-        isFocus = false;
     }
 
     private void Rotate(GameObject g)
