@@ -11,6 +11,7 @@ public class CurrencyPopup : MonoBehaviour
     public Text descriptionText;
     public GameObject resultParticle;
     public Transform bgGlowTransform;
+    private Tween glowTween;
 
     void Awake()
     {
@@ -26,6 +27,7 @@ public class CurrencyPopup : MonoBehaviour
     /// </summary>
     void OnDisable()
     {
+        glowTween.Kill();
         bgGlowTransform.localScale = PV.V_0_0_0;
         bgGlowTransform.gameObject.SetActive(false);
         resultParticle.SetActive(false);
@@ -33,7 +35,7 @@ public class CurrencyPopup : MonoBehaviour
     void PlayEffect()
     {
         bgGlowTransform.gameObject.SetActive(true);
-        bgGlowTransform.DOScale(1.0f, 0.2f).SetEase(Ease.OutQuad).OnComplete(() =>
+        glowTween = bgGlowTransform.DOScale(1.0f, 0.2f).SetEase(Ease.OutQuad).OnComplete(() =>
         {
             resultParticle.SetActive(true);
         });

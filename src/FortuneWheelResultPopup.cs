@@ -17,6 +17,7 @@ public class FortuneWheelResultPopup : MonoBehaviour
     public Image resultCharacterImage;
     public GameObject resultParticle;
     public Transform bgGlowTransform;
+    private Tween glowTween;
 
     void Awake()
     {
@@ -40,6 +41,7 @@ public class FortuneWheelResultPopup : MonoBehaviour
     /// </summary>
     void OnDisable()
     {
+        glowTween.Kill();
         bgGlowTransform.localScale = PV.V_0_0_0;
         bgGlowTransform.gameObject.SetActive(false);
         resultParticle.SetActive(false);
@@ -52,7 +54,7 @@ public class FortuneWheelResultPopup : MonoBehaviour
     {
         bgGlowTransform.gameObject.SetActive(true);
 
-        bgGlowTransform.DOScale(1.0f, 0.2f).SetEase(Ease.OutQuad).OnComplete(()=>
+        glowTween = bgGlowTransform.DOScale(1.0f, 0.2f).SetEase(Ease.OutQuad).OnComplete(()=>
         {
             resultParticle.SetActive(true);
         });
