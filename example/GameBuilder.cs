@@ -8,7 +8,7 @@ using UnityEngine.UI;
 
 public static class GameBuilder
 {
-    public static GameObject servicePrefab;
+    static GameObject servicePrefab;
 
     /// <summary>
     /// Builds the service prefab, registers the scenes, loads the Menu scene and runs one frame.
