@@ -20,7 +20,7 @@ public static class Program
         var popup = positive.transform.parent;
         Debug.Log(popup.name + ": " + string.Join(" / ", popup.GetComponentsInChildren<Text>().Select(t => t.text)));
 
-        positive.button.onClick.Invoke();
+        EngineHost.Click(positive.transform.position, positive.gameObject);
         while (!quit)
             EngineHost.Frame();
         Debug.Log("The game quit.");

@@ -11,12 +11,12 @@ public class CarouselAndEffectTests : IDisposable
 {
     readonly Canvas canvas;
 
-    /// <summary>A canvas at the screen's centre in the started game's scene, with its camera and event system.</summary>
+    /// <summary>A canvas at the screen's horizontal centre in the started game's scene, with its camera and event system.</summary>
     public CarouselAndEffectTests()
     {
         Game.Start();
         canvas = GameBuilder.Node<Canvas>(null, "Canvas");
-        canvas.transform.position = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
+        canvas.transform.position = new Vector3(Screen.width / 2f, 0, 0);
     }
 
     public void Dispose() => UnityEngine.Object.Destroy(canvas.gameObject);

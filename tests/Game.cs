@@ -34,11 +34,10 @@ public static class Game
     public static NotificationButton Button(NotificationButtonType type) =>
         UnityEngine.Object.FindObjectsOfType<NotificationButton>().Single(b => b.buttonType == type);
 
-    /// <summary>Clicks the shown button of that type and releases the pointer.</summary>
+    /// <summary>Taps the shown button of that type.</summary>
     public static void Press(NotificationButtonType type)
     {
         var button = Button(type);
-        button.button.onClick.Invoke();
-        button.OnPointerUp(null);
+        EngineHost.Click(button.transform.position, button.gameObject);
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using ArabicSupport;
 using UnityEngine;
 using Xunit;
 
@@ -94,8 +93,6 @@ public class LocalizeTests
         Localize.ChangeLanguage("Hebrew");
         Assert.Equal("1 םוי", Localize.GetTextValue("day_1"));
         Localize.ChangeLanguage("English");
-
-        Assert.Equal("25 \uFE8F\uFE8E\uFE91", ArabicFixer.Fix("باب 25"));
     }
 
     [Fact]

@@ -24,14 +24,16 @@ public class NavigationTests
         Action started = () => events.Add("started"), finished = () => events.Add("finished");
         GameEvents.OnSceneLoadStarted += started;
         GameEvents.OnSceneLoadFinished += finished;
-        GlobalData.isInPause = GlobalData.isInGameOver = true;
-        Time.timeScale = 0;
 
         Navigation.LoadScene(Scenes.GamePlay, 0.5f);
         Navigation.LoadScene(Scenes.Menu);
         Assert.True(Navigation.isInLoading && Panel.gameObject.activeSelf);
-        Back(0.4f);
+        // In the menu the back key would open the exit popup, were it not loading.
+        EngineHost.PressKey(KeyCode.Escape);
         Assert.False(Notification.isNotificationOpened);
+        GlobalData.isInPause = GlobalData.isInGameOver = true;
+        Time.timeScale = 0;
+        Game.Run(0.4f);
         Assert.Equal(Scenes.Menu, Navigation.GetCurrentScene());
         Assert.True(Panel.color.a < 0.1f);
         Game.Run(0.35f);

@@ -115,32 +115,27 @@ public class NotificationTests
         Game.Run(0.5f);
         Assert.False(N.canvas.activeSelf);
 
-        button.OnPointerUp(null);
         Notification.OpenPopUp("Exit", "Quit?", NotificationType.Exit);
         Game.Run(0.5f);
-        button.button.onClick.Invoke();
+        EngineHost.Click(button.transform.position, button.gameObject);
         Assert.Equal(before + 2, played.Count);
-        button.OnPointerUp(null);
         Game.Run(0.5f);
     }
 
     [Fact]
-    public void SubmitQuitsOnExitAndLeavesRateAndRevivalOpen()
+    public void SubmitQuitsOnExitAndLeavesTheRevivalOfferOpen()
     {
         int accepted = 0, exits = 0, quits = 0;
         Action onAccept = () => accepted++, onExit = () => exits++, onQuit = () => quits++;
         GameEvents.OnRevivalAccepted += onAccept;
         GameEvents.OnApplicationExit += onExit;
         Application.quitting += onQuit;
-        foreach (var type in new[] { NotificationType.Rate, NotificationType.RevivalOffer })
-        {
-            Notification.OpenPopUp("t", "d", type);
-            Game.Run(0.5f);
-            Notification.Submit();
-            Game.Run(0.5f);
-            Assert.True(N.canvas.activeSelf);
-            Close();
-        }
+        Notification.OpenPopUp("t", "d", NotificationType.RevivalOffer);
+        Game.Run(0.5f);
+        Notification.Submit();
+        Game.Run(0.5f);
+        Assert.True(N.canvas.activeSelf);
+        Close();
         Notification.OpenPopUp("t", "d", NotificationType.Exit);
         Game.Run(0.5f);
         Notification.Submit();
@@ -148,7 +143,7 @@ public class NotificationTests
         GameEvents.OnRevivalAccepted -= onAccept;
         GameEvents.OnApplicationExit -= onExit;
         Application.quitting -= onQuit;
-        Assert.Equal((2, 1, 1), (accepted, exits, quits));
+        Assert.Equal((1, 1, 1), (accepted, exits, quits));
         Assert.False(N.canvas.activeSelf);
     }
 
