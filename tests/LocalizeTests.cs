@@ -37,12 +37,12 @@ public class LocalizeTests
         var culture = CultureInfo.CurrentUICulture;
         try
         {
-            PlayerPrefs.DeleteAll();
+            PlayerPrefs.SetString(SavedLanguageKey, "");
             CultureInfo.CurrentUICulture = new CultureInfo("fr-FR");
             Restart();
             Assert.Equal("Quitter", Localize.GetTextValue("exit"));
 
-            PlayerPrefs.DeleteAll();
+            PlayerPrefs.SetString(SavedLanguageKey, "");
             CultureInfo.CurrentUICulture = new CultureInfo("sw-KE");
             Restart();
             Assert.Equal("English", Localize.currentLanguage);

@@ -12,7 +12,7 @@ public class ScoreSettingsPermissionTests
     public void TheScoreShowsInGamePlayAndOnlyAStrictBestIsSavedAndReported()
     {
         Game.Load(Scenes.GamePlay);
-        PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetInt("BEST_SCORE_KEY", 0);
         Local.scores.Clear();
         Assert.Equal(0, ScoreManager.GetBestScore());
         var celebrations = new List<bool>();
