@@ -322,6 +322,9 @@ public class Notification : MonoBehaviour {
 			isClicked = true;
 			switch (currentNotificationType) {
 				case NotificationType.Rate:
+					ClosePopup ();
+					break;
+
 				case NotificationType.RevivalOffer:
 					GameEvents.OnRevivalAccepted ();
 					break;
@@ -356,7 +359,7 @@ public class Notification : MonoBehaviour {
 	/// </summary>
 	public static void Cancel () {
 		switch (currentNotificationType) {
-			case NotificationType.RevivalCancel:
+			case NotificationType.RevivalOffer:
 				GameEvents.OnRevivalDeclined ();
 				ClosePopup ();
 				break;

@@ -123,13 +123,19 @@ public class NotificationTests
     }
 
     [Fact]
-    public void SubmitQuitsOnExitAndLeavesTheRevivalOfferOpen()
+    public void SubmitClosesTheRatingQuitsOnExitAndLeavesTheRevivalOfferOpen()
     {
         int accepted = 0, exits = 0, quits = 0;
         Action onAccept = () => accepted++, onExit = () => exits++, onQuit = () => quits++;
         GameEvents.OnRevivalAccepted += onAccept;
         GameEvents.OnApplicationExit += onExit;
         Application.quitting += onQuit;
+        Notification.OpenPopUp("t", "d", NotificationType.Rate);
+        Game.Run(0.5f);
+        Notification.Submit();
+        Game.Run(0.5f);
+        Assert.False(N.canvas.activeSelf);
+        Assert.Equal(0, accepted);
         Notification.OpenPopUp("t", "d", NotificationType.RevivalOffer);
         Game.Run(0.5f);
         Notification.Submit();
@@ -183,9 +189,12 @@ public class NotificationTests
     }
 
     [Fact]
-    public void TheRevivalOfferCountsDownThenClosesItself()
+    public void TheRevivalOfferCountsDownThenClosesItselfAsDeclined()
     {
         var revival = N.revivalPopup;
+        int declined = 0;
+        Action onDecline = () => declined++;
+        GameEvents.OnRevivalDeclined += onDecline;
         Notification.OpenPopUp("t", "d", NotificationType.RevivalOffer);
         var shown = new List<string>();
         for (int i = 0; i < 360 && N.canvas.activeSelf; i++)
@@ -198,12 +207,15 @@ public class NotificationTests
         }
         Assert.Equal(new[] { "5", "4", "3", "2", "1", "0" }, shown);
         Assert.False(N.canvas.activeSelf);
+        Assert.Equal(1, declined);
 
         Notification.OpenPopUp("t", "d", NotificationType.RevivalOffer);
         Game.Run(0.1f);
         Assert.Equal("5", revival.text.text);
         Assert.True(revival.full.fillAmount > 0.97f);
         Close();
+        GameEvents.OnRevivalDeclined -= onDecline;
+        Assert.Equal(2, declined);
     }
 
     [Fact]
