@@ -23,10 +23,7 @@ public class Messages {
     public static string challenge_locked = "CHALLENGE LOCKED";
     public static string comeback_everyday_to_spin = "COMEBACK EVERYDAY TO SPIN THE WHEEL AND WIN PRIZE";
     public static string character = "character";
-    /// <summary>
-    /// Key name and value differ, so lookups depend on the field name, not the text.
-    /// </summary>
-    public static string complete_all_100_levels_in = "complete_all_levels";
+    public static string complete_all_100_levels_in = "complete all 100 levels in";
     public static string day_1 = "Day 1";
     public static string day_2 = "Day 2";
     public static string day_3 = "Day 3";
