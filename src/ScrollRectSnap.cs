@@ -30,7 +30,7 @@ public class ScrollRectSnap : MonoBehaviour, IBeginDragHandler, IEndDragHandler
     public bool isFocus = true;
     public float offsetToHideItems = 50f;
     private bool isDragging;
-    private int itemDistance;
+    private float itemDistance;
     private int minItemNum;
     private Camera cam;
     public GameObject lastSelectedItem;
@@ -78,13 +78,13 @@ public class ScrollRectSnap : MonoBehaviour, IBeginDragHandler, IEndDragHandler
         RectTransform itemHolderRectTransform = ItemHolder.AddComponent<RectTransform>();
         itemHolderRectTransform.anchorMax = normalScale;
         itemHolderRectTransform.anchorMin = new Vector2(0, 0);
-        itemHolderRectTransform.rect.Set(0, 0, 0, 0);
+        itemHolderRectTransform.sizeDelta = Vector2.zero;
 
         // Setup Scroll Panel
         RectTransform scrollPanelRectTransform = ScrollPanel.AddComponent<RectTransform>();
         scrollPanelRectTransform.anchorMax = new Vector2(0.5f, 0.5f);
         scrollPanelRectTransform.anchorMin = new Vector2(0.5f, 0.5f);
-        scrollPanelRectTransform.rect.Set(0, 0, 100, 100);
+        scrollPanelRectTransform.sizeDelta = new Vector2(100, 100);
 
         // Setup Item Panel
         ScrollRect scrollRect = ItemHolder.AddComponent<ScrollRect>();
@@ -123,7 +123,7 @@ public class ScrollRectSnap : MonoBehaviour, IBeginDragHandler, IEndDragHandler
         distance = new float[items.Length];
         // Needs at least two items. With the default padding of (200, 0), item 1 sits at x 200 and
         // item 0 at 0, giving a snap step of 200.
-        itemDistance = (int)Mathf.Abs(items[1].GetComponent<RectTransform>().anchoredPosition.x - items[0].GetComponent<RectTransform>().anchoredPosition.x);
+        itemDistance = Mathf.Abs(items[1].GetComponent<RectTransform>().anchoredPosition.x - items[0].GetComponent<RectTransform>().anchoredPosition.x);
     }
 
     /// <summary>
@@ -289,7 +289,7 @@ public class ScrollRectSnap : MonoBehaviour, IBeginDragHandler, IEndDragHandler
         g.transform.Rotate(transform.up, rotateSpeed * Time.deltaTime);
     }
 
-    private void LerpToItem(int position)
+    private void LerpToItem(float position)
     {
         // A blend factor of 20 * deltaTime closes about a third of the gap per frame at 60 fps;
         // above 1 it is clamped and the panel jumps straight to the target.

@@ -40,7 +40,7 @@ public class ScrollSnapLayoutGroup : MonoBehaviour, IBeginDragHandler, IEndDragH
     private float[] distance;
     private bool isDragging;
     private bool initializeDone;
-    private int itemDistance;
+    private float itemDistance;
     private int minItemNum;
     public float spacing = 150;
 
@@ -78,6 +78,8 @@ public class ScrollSnapLayoutGroup : MonoBehaviour, IBeginDragHandler, IEndDragH
     private bool IsOutOfScreen(GameObject item)
     {
         var screenPos = cam.WorldToScreenPoint(item.transform.position);
+        if (scrollType == ScrollType.Verical)
+            return screenPos.y - offsetToHideItems > Screen.height || screenPos.y + offsetToHideItems < 0;
         if (screenPos.x - offsetToHideItems > Screen.width || screenPos.x + offsetToHideItems < 0)
         {
             return true;
@@ -113,7 +115,7 @@ public class ScrollSnapLayoutGroup : MonoBehaviour, IBeginDragHandler, IEndDragH
             // Set size and position
             itemsHolder.anchorMax = new Vector2(0.5f, 0.5f);
             itemsHolder.anchorMin = new Vector2(0.5f, 0.5f);
-            itemsHolder.rect.Set(0, 0, 100, 100);
+            itemsHolder.sizeDelta = new Vector2(100, 100);
 
             putItemsUnderThisObject.transform.localScale = Vector3.one;
             putItemsUnderThisObject.transform.localPosition = Vector3.zero;
@@ -215,7 +217,7 @@ public class ScrollSnapLayoutGroup : MonoBehaviour, IBeginDragHandler, IEndDragH
         {
             distance = new float[items.Count];
             // Equals the absolute value of spacing, as long as the layout above has just run.
-            itemDistance = (int)Mathf.Abs(items[1].GetComponent<RectTransform>().anchoredPosition.y - items[0].GetComponent<RectTransform>().anchoredPosition.y);
+            itemDistance = Mathf.Abs(items[1].GetComponent<RectTransform>().anchoredPosition.y - items[0].GetComponent<RectTransform>().anchoredPosition.y);
             initializeDone = true;
         }
         else
@@ -227,7 +229,7 @@ public class ScrollSnapLayoutGroup : MonoBehaviour, IBeginDragHandler, IEndDragH
         if (items.Count > 1)
         {
             distance = new float[items.Count];
-            itemDistance = (int)Mathf.Abs(items[1].GetComponent<RectTransform>().anchoredPosition.x - items[0].GetComponent<RectTransform>().anchoredPosition.x);
+            itemDistance = Mathf.Abs(items[1].GetComponent<RectTransform>().anchoredPosition.x - items[0].GetComponent<RectTransform>().anchoredPosition.x);
             initializeDone = true;
         }
         else
@@ -412,8 +414,9 @@ public class ScrollSnapLayoutGroup : MonoBehaviour, IBeginDragHandler, IEndDragH
         }
 
         // Offsets items sideways in proportion to their distance from the selected one, which
-        // bends the row into an arc; this uses x even in vertical mode.
-        if (circular)
+        // bends the row into an arc: x in vertical mode, y in horizontal mode. The selected index
+        // is only current once the snap pass above has run over the present items.
+        if (circular && initializeDone)
         {
             float curveAmout = 0;
             for (int i = CURRENT_ITEM_IND + 1; i < items.Count; i++)
@@ -424,14 +427,14 @@ public class ScrollSnapLayoutGroup : MonoBehaviour, IBeginDragHandler, IEndDragH
                     curveAmout -= curveAmount;
                 // Items after the selected one start one step out, at curveAmount, 2 * curveAmount
                 // and so on.
-                items[i].transform.localPosition = Vector3.Lerp(items[i].transform.localPosition, new Vector2(curveAmout, items[i].transform.localPosition.y), Time.deltaTime / 0.2f);
+                items[i].transform.localPosition = Vector3.Lerp(items[i].transform.localPosition, scrollType == ScrollType.Verical ? new Vector2(curveAmout, items[i].transform.localPosition.y) : new Vector2(items[i].transform.localPosition.x, curveAmout), Time.deltaTime / 0.2f);
             }
             curveAmout = 0;
             for (int i = CURRENT_ITEM_IND; i >= 0; i--)
             {
                 // The selected item eases back to offset 0, and earlier items step away in the
                 // same direction as later ones, so both ends curve the same way.
-                items[i].transform.localPosition = Vector3.Lerp(items[i].transform.localPosition, new Vector2(curveAmout, items[i].transform.localPosition.y), Time.deltaTime / 0.2f);
+                items[i].transform.localPosition = Vector3.Lerp(items[i].transform.localPosition, scrollType == ScrollType.Verical ? new Vector2(curveAmout, items[i].transform.localPosition.y) : new Vector2(items[i].transform.localPosition.x, curveAmout), Time.deltaTime / 0.2f);
 
                 if (rightCircular)
                     curveAmout += curveAmount;
@@ -442,7 +445,7 @@ public class ScrollSnapLayoutGroup : MonoBehaviour, IBeginDragHandler, IEndDragH
     }
 
 
-    private void LerpToItem(int position)
+    private void LerpToItem(float position)
     {
         if (scrollType == ScrollType.Verical)
         {

@@ -11,12 +11,12 @@ public class CarouselAndEffectTests : IDisposable
 {
     readonly Canvas canvas;
 
-    /// <summary>A canvas at the screen's horizontal centre in the started game's scene, with its camera and event system.</summary>
+    /// <summary>A canvas at the screen's centre in the started game's scene, with its camera and event system.</summary>
     public CarouselAndEffectTests()
     {
         Game.Start();
         canvas = GameBuilder.Node<Canvas>(null, "Canvas");
-        canvas.transform.position = new Vector3(Screen.width / 2f, 0, 0);
+        canvas.transform.position = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
     }
 
     public void Dispose() => UnityEngine.Object.Destroy(canvas.gameObject);
@@ -131,10 +131,18 @@ public class CarouselAndEffectTests : IDisposable
         layout.circular = true;
         Game.Run(2);
         Assert.Equal(new[] { 0, -35, -70 }, layout.items.Select(i => (int)Math.Round(i.transform.localPosition.x)));
+        layout.scrollType = ScrollSnapLayoutGroup.ScrollType.Horizontal;
+        Game.Run(2);
+        Assert.Equal(new[] { 0f, 100, 200 }, layout.items.Select(i => i.transform.localPosition.x));
+        Assert.Equal(new[] { 0, -35, -70 }, layout.items.Select(i => (int)Math.Round(i.transform.localPosition.y)));
 
         GameBuilder.Node(scrollRect.content, "Item3").AddComponent<RectTransform>();
         layout.RefreshList();
         Assert.Equal(4, layout.items.Count);
+        layout.items.ForEach(UnityEngine.Object.Destroy);
+        layout.RefreshList();
+        Game.Run(0.1f);
+        Assert.Empty(layout.items);
     }
 
     [Fact]
